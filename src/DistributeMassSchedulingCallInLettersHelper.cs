@@ -298,8 +298,7 @@ namespace Qualerex.MassScheduling.Common.UI
 
 
         /// <summary>
-        /// Looks up the cache by person key, so at SPS level a patient is only updated when the SPS
-        /// key matches the person key.
+        /// Updates every cached entry of that person, whatever kind of key the cache uses.
         /// </summary>
         public void ReloadSinglePatientEmailDetails(decimal personKey)
         {
@@ -309,14 +308,16 @@ namespace Qualerex.MassScheduling.Common.UI
             {
                 DataRow row = ds.Tables[0].Rows[0];
                 PersonEmail pEmail = new PersonEmail((decimal)row[0], row[1].ToString(), row[2].ToString(), row[3].ToString(), row[4].ToString(), row[5].ToString());
-                PersonEmail oldPerEmail = (PersonEmail)cachePatientEmails[pEmail.PersonKey];
-                if (oldPerEmail != null)
+                foreach (PersonEmail oldPerEmail in cachePatientEmails.Values)
                 {
-                    // Updates the cached object in place; because of the shared references the
-                    // selected entry sees the new addresses before the recount.
-                    oldPerEmail.PrimaryEmail = pEmail.PrimaryEmail;
-                    oldPerEmail.SecondaryEmail = pEmail.SecondaryEmail;
-                    calcProblematicPatientEmails();
+                    if (oldPerEmail.PersonKey == pEmail.PersonKey)
+                    {
+                        // Updates the cached object in place; because of the shared references the
+                        // selected entry sees the new addresses before the recount.
+                        oldPerEmail.PrimaryEmail = pEmail.PrimaryEmail;
+                        oldPerEmail.SecondaryEmail = pEmail.SecondaryEmail;
+                        calcProblematicPatientEmails();
+                    }
                 }
             }
         }
