@@ -198,24 +198,27 @@ namespace Infragistics.Win.UltraWinGrid
     {
         internal UltraGridBand(UltraGrid grid)
         {
-            Columns = new ColumnsCollection(grid);
+            Columns = new NamedItems<UltraGridColumn>(key => new UltraGridColumn(grid.Columns[key]));
         }
 
-        public ColumnsCollection Columns { get; private set; }
+        public NamedItems<UltraGridColumn> Columns { get; private set; }
     }
 
-    public class ColumnsCollection
+    /// <summary>
+    /// The columns of a band, or the cells of a row, by name.
+    /// </summary>
+    public class NamedItems<T>
     {
-        private readonly UltraGrid grid;
+        private readonly Func<string, T> item;
 
-        internal ColumnsCollection(UltraGrid grid)
+        internal NamedItems(Func<string, T> item)
         {
-            this.grid = grid;
+            this.item = item;
         }
 
-        public UltraGridColumn this[string key]
+        public T this[string key]
         {
-            get { return new UltraGridColumn(grid.Columns[key]); }
+            get { return item(key); }
         }
     }
 
@@ -257,24 +260,9 @@ namespace Infragistics.Win.UltraWinGrid
 
         public Appearance Appearance { get; private set; }
 
-        public CellsCollection Cells
+        public NamedItems<UltraGridCell> Cells
         {
-            get { return new CellsCollection(row); }
-        }
-    }
-
-    public class CellsCollection
-    {
-        private readonly DataGridViewRow row;
-
-        internal CellsCollection(DataGridViewRow row)
-        {
-            this.row = row;
-        }
-
-        public UltraGridCell this[string key]
-        {
-            get { return new UltraGridCell(row.Cells[key]); }
+            get { return new NamedItems<UltraGridCell>(key => new UltraGridCell(row.Cells[key])); }
         }
     }
 

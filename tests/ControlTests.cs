@@ -56,9 +56,11 @@ namespace Tests
                 after = new[] { grid.Rows[omer].DefaultCellStyle.BackColor };
                 Find<Button>(fix, "btnSave").PerformClick();
             });
+            var asked = Answer("Unsaved Changes", DialogResult.Yes);
             Click(Find<LinkLabel>(form, "lblModify"));
 
             Assert.Equal(new[] { "Modify Invalid Emails" }, seen);
+            Assert.Empty(asked);
             Assert.Equal(new[] { "Patient Id (read-only)", "First Name (read-only)", "Last Name (read-only)", "Primary Email", "Secondary Email" }, columns);
             Assert.Equal(new[] { Color.LightPink, Color.LightPink }, before);
             Assert.Equal(new[] { Color.LightGreen }, after);
