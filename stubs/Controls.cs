@@ -21,7 +21,7 @@ namespace Velneto.RISr2.r2Common.Controls
 
         public void AddToolTip(Control control, string title, string text)
         {
-            ToolTip tip = manager.Container == null ? new ToolTip() : new ToolTip(manager.Container);
+            ToolTip tip = new ToolTip(manager.Container);
             tip.ToolTipTitle = title;
             tip.SetToolTip(control, text);
         }

@@ -50,7 +50,7 @@ namespace Velneto.RISr2.Datastore.WebReference
             table.Columns.Add("SpsKey", typeof(decimal)).SetOrdinal(0);
             foreach (XElement sps in data.Elements("Sps").Where(s => spsKeys.Contains((decimal)s.Attribute("SpsKey"))))
             {
-                XElement patient = data.Elements("Patient").First(p => (decimal)p.Attribute("PersonKey") == (decimal)sps.Attribute("PersonKey"));
+                XElement patient = Patient(data, (decimal)sps.Attribute("PersonKey"));
                 table.Rows.Add(new object[] { (decimal)sps.Attribute("SpsKey") }.Concat(PatientValues(patient)).ToArray());
             }
             return InDataSet(table);
@@ -77,11 +77,16 @@ namespace Velneto.RISr2.Datastore.WebReference
             XElement data = RisDataFile.Load();
             foreach (DataRow row in personsEmails.Tables[0].Rows)
             {
-                XElement patient = data.Elements("Patient").First(p => (decimal)p.Attribute("PersonKey") == (decimal)row["PersonKey"]);
+                XElement patient = Patient(data, (decimal)row["PersonKey"]);
                 patient.SetAttributeValue("PrimaryEmail", row["PrimaryEmail"].ToString());
                 patient.SetAttributeValue("SecondaryEmail", row["SecondaryEmail"].ToString());
             }
             data.Save(RisDataFile.Path);
+        }
+
+        private static XElement Patient(XElement data, decimal personKey)
+        {
+            return data.Elements("Patient").First(p => (decimal)p.Attribute("PersonKey") == personKey);
         }
 
         private static DataTable NewEmailsTable()
