@@ -259,6 +259,8 @@ namespace Qualerex.MassScheduling.Common.UI
 
                     if (singleEmailControl == null || singleEmailControl.Helper != Helper)
                     {
+                        if (singleEmailControl != null)
+                            singleEmailControl.Dispose();
                         singleEmailControl = new SingleEmail();
                         singleEmailControl.Init(Helper);
 
@@ -275,6 +277,8 @@ namespace Qualerex.MassScheduling.Common.UI
                     //init only if needed
                     if (multiEmailControl == null || multiEmailControl.Helper != Helper)
                     {
+                        if (multiEmailControl != null)
+                            multiEmailControl.Dispose();
                         multiEmailControl = new MultiEmail();
                         multiEmailControl.Init(Helper);
 
@@ -319,6 +323,13 @@ namespace Qualerex.MassScheduling.Common.UI
             {
                 if (components != null)
                     components.Dispose();
+                // The panel holds only the current child; the others were removed from it.
+                if (printControl != null)
+                    printControl.Dispose();
+                if (singleEmailControl != null)
+                    singleEmailControl.Dispose();
+                if (multiEmailControl != null)
+                    multiEmailControl.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -99,6 +99,7 @@ namespace Qualerex.MassScheduling.Common.UI
             // edits made there.
             FixEmailForm frm = new FixEmailForm(helper.GetProblematicPatients());
             frm.ShowDialog();
+            frm.Dispose();
             helper.calcProblematicPatientEmails();
             SetProblematicMailsNum(helper.ProblemticEmailNum);
         }
@@ -186,7 +187,7 @@ namespace Qualerex.MassScheduling.Common.UI
         #region Static Methods
         public static bool IsValid(string email)
         {
-            System.Text.RegularExpressions.Regex objRegExp = new System.Text.RegularExpressions.Regex(@"[a-zA-Z0-9._%-]+@[a-zA-Z0-9.-]+\.[a-zA-Z]+$");
+            System.Text.RegularExpressions.Regex objRegExp = new System.Text.RegularExpressions.Regex(@"^[a-zA-Z0-9._%-]+@[a-zA-Z0-9.-]+\.[a-zA-Z]+$");
             System.Text.RegularExpressions.Match match = objRegExp.Match(email);
             return match.Success;
         }

@@ -105,8 +105,8 @@ namespace Qualerex.MassScheduling.Common.UI
 
         private void txtAlternative_TextChanged(object sender, System.EventArgs e)
         {
-            // Visibility here follows the text alone, whichever option is checked.
-            lblInvalidAlternative.Visible = !PersonEmail.IsValid(txtAlternative.Text);
+            // A warning shows only beside the checked option.
+            lblInvalidAlternative.Visible = rbAlternative.Checked && !PersonEmail.IsValid(txtAlternative.Text);
         }
 
         public void ShowUpdatedResults()
