@@ -236,9 +236,9 @@ namespace Qualerex.MassScheduling.Common.UI
         /// kept across calls, and e-mail controls are rebuilt only when their Helper differs, so
         /// Init can hand out a new Helper.
         /// </summary>
-        private void refresh(bool iSsingle)
+        private void refresh(bool isSingle)
         {
-            IsSingle = iSsingle;
+            IsSingle = isSingle;
             if (IsPrint) //print - need linked controls but the refresh is without the map, dictionaries and the helper.
             {
                 DistributionPanel.Controls.Clear();

@@ -11,7 +11,7 @@ namespace Qualerex.MassScheduling.Common.UI
         #region Memebers
 
         UltraToolTipR2 tooltipper;
-        bool lblDdeselectCanBeVisable;
+        bool lblDeselectCanBeVisible;
         DistributeMassSchedulingCallInLettersHelper helper;
 
         #endregion Memebers
@@ -42,7 +42,7 @@ namespace Qualerex.MassScheduling.Common.UI
             {
                 lblInvalidMail.Text = string.Format(GUIIntercept.ApplyTranslation("* Note: There are {0} patients with invalid email addresses"), problematicEmailNum.ToString());
                 lblModify.Visible = true;
-                lblDeselect.Visible = lblDdeselectCanBeVisable;
+                lblDeselect.Visible = lblDeselectCanBeVisible;
             }
         }
 
@@ -76,7 +76,7 @@ namespace Qualerex.MassScheduling.Common.UI
             PersonEmail.PersonMailType = MailType.Primary;
             rbPrimary.Checked = true;
             // Deselect may show only when the helper supplies a DeselectMethod.
-            lblDdeselectCanBeVisable = (object)helper.DeselectMethod == null ? false : true;
+            lblDeselectCanBeVisible = (object)helper.DeselectMethod == null ? false : true;
 
             setToolTipsAndTranslate();
         }
@@ -137,10 +137,10 @@ namespace Qualerex.MassScheduling.Common.UI
     /// </summary>
     public class PersonEmail
     {
-        public PersonEmail(decimal person_key, string patinet_id, string first, string last, string primary, string secondary)
+        public PersonEmail(decimal person_key, string patient_id, string first, string last, string primary, string secondary)
         {
             PersonKey = person_key;
-            PatientId = patinet_id;
+            PatientId = patient_id;
             FirstName = first;
             LastName = last;
             SecondaryEmail = secondary;
