@@ -81,8 +81,7 @@ namespace Qualerex.MassScheduling.Common.UI
         {
             get
             {
-                int selectedDeliveryMethod = (int)cbDistributionMethod.SelectedValue;
-                return selectedDeliveryMethod;
+                return (int)cbDistributionMethod.SelectedValue;
             }
 
         }

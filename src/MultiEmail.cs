@@ -76,7 +76,7 @@ namespace Qualerex.MassScheduling.Common.UI
             PersonEmail.PersonMailType = MailType.Primary;
             rbPrimary.Checked = true;
             // Deselect may show only when the helper supplies a DeselectMethod.
-            lblDeselectCanBeVisible = (object)helper.DeselectMethod == null ? false : true;
+            lblDeselectCanBeVisible = helper.DeselectMethod != null;
 
             setToolTipsAndTranslate();
         }

@@ -36,7 +36,7 @@ namespace Qualerex.MassScheduling.Common.UI
             // This empty instance is only used for its DataSetName, which is the key to fetch the
             // lookup table.
             Printer allPrinters = new Printer();
-            allPrinters = (Printer)RISDataStore.getInstance().getLookupTable(((System.Data.DataSet)allPrinters).DataSetName);
+            allPrinters = (Printer)RISDataStore.getInstance().getLookupTable(allPrinters.DataSetName);
             cbPrinters.DataSource = allPrinters.PRINTER;
             cbPrinters.ValueMember = allPrinters.PRINTER.FULL_PATHColumn.ColumnName;
             cbPrinters.DisplayMember = allPrinters.PRINTER.NAME_IN_RISColumn.ColumnName;
